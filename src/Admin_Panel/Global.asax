@@ -1,0 +1,1 @@
+<%@ Application Inherits="Admin_Panel.MvcApplication" Language="C#" %>
