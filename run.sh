@@ -7,7 +7,7 @@ dotnet build src/Admin_Panel
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 &
 nginx -p "$site/" -c nginx.conf &
-[ "$1" = test ] || { echo "Serving http://127.0.0.1:8080/Admin/User/TicketAccessPermissions_Client"; wait; }
+[ "$1" = test ] || { echo "Serving http://127.0.0.1:8080/Admin/User/TicketAccessPermissions_Client"; wait; exit; }
 for i in $(seq 60); do
   curl -sf -o /dev/null http://127.0.0.1:8080/Admin/User/TicketAccessPermissions_Client && break
   sleep 2
